@@ -11,8 +11,9 @@ public class AreaChecker : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // The value is reset on each scene start because Globals holds it across scenes.
+        // The values are reset on each scene start because Globals holds them across scenes.
         Globals.TouchInArea = 0;
+        Globals.LevelCompleted = false;
     }
 
     // Update is called once per frame

@@ -56,22 +56,22 @@ public class Level104 : MonoBehaviour, IPointerDownHandler
         {
             case "135246":
                 {
-                    doors[0].GetComponent<OpenDoor>().OpenTheDoor();
+                    doors[0].GetComponent<CloseDoor>().CloseTheDoor();
                     break;
                 }
             case "354261":
                 {
-                    doors[1].GetComponent<OpenDoor>().OpenTheDoor();
+                    doors[1].GetComponent<CloseDoor>().CloseTheDoor();
                     break;
                 }
             case "643512":
                 {
-                    doors[2].GetComponent<OpenDoor>().OpenTheDoor();
+                    doors[2].GetComponent<CloseDoor>().CloseTheDoor();
                     break;
                 }
             case "154326":
                 {
-                    doors[3].GetComponent<OpenDoor>().OpenTheDoor();
+                    doors[3].GetComponent<CloseDoor>().CloseTheDoor();
                     break;
                 }
 
