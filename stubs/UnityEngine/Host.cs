@@ -17,15 +17,20 @@ namespace UnityEngine
                 Object.Destroy(go);
             }
             PlayerPrefs.values.Clear();
-            SceneManager.Reset(new string[0]);
+            SceneManager.ForgetSceneLoaded();
+            SetBuildOrder();
             Time.timeScale = 1;
             SetMouse(new Vector3(), false);
             Input.heldBefore = false;
         }
 
+        /// <summary>
+        /// The scenes by build index; the first one is active.
+        /// </summary>
         public static void SetBuildOrder(params string[] sceneNames)
         {
-            SceneManager.Reset(sceneNames);
+            SceneManager.buildOrder = sceneNames;
+            SceneManager.active = 0;
         }
 
         /// <summary>

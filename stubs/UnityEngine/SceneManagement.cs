@@ -19,7 +19,7 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         internal static string[] buildOrder = new string[0];
-        private static int active;
+        internal static int active;
 
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
 
@@ -35,7 +35,6 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(int sceneBuildIndex)
         {
-            string name = buildOrder[sceneBuildIndex];
             foreach (GameObject go in GameObject.scene.ToArray())
             {
                 if (go.transform.parent == null && !go.keep)
@@ -47,10 +46,8 @@ namespace UnityEngine.SceneManagement
             sceneLoaded?.Invoke(GetActiveScene(), LoadSceneMode.Single);
         }
 
-        internal static void Reset(string[] names)
+        internal static void ForgetSceneLoaded()
         {
-            buildOrder = names;
-            active = 0;
             sceneLoaded = null;
         }
     }
