@@ -127,11 +127,6 @@ namespace UnityEngine
             return gameObject.GetComponent<T>();
         }
 
-        public T GetComponentInChildren<T>()
-        {
-            return gameObject.GetComponentInChildren<T>();
-        }
-
         internal virtual Component Copy()
         {
             return (Component)MemberwiseClone();

@@ -16,11 +16,6 @@ namespace UnityEngine
         {
             return new Vector2(v.x, v.y);
         }
-
-        public override string ToString()
-        {
-            return $"({x:F2}, {y:F2})";
-        }
     }
 
     public struct Vector3
