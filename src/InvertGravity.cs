@@ -44,7 +44,7 @@ public class InvertGravity : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
             {
                 ball.GetComponent<Rigidbody2D>().gravityScale = 1;
 
-                ball.GetComponent<SpriteRenderer>().color = new Color(253.0F, 0, 0);
+                ball.GetComponent<SpriteRenderer>().color = new Color(253.0F / 255.0F, 0, 0);
 
             }
         }

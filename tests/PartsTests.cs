@@ -74,6 +74,7 @@ public class PartsTests : GameTest
         Assert.Equal(-1, ball.GetComponent<Rigidbody2D>().gravityScale);
         invert.OnPointerUp(null);
         Assert.Equal(1, ball.GetComponent<Rigidbody2D>().gravityScale);
+        Assert.InRange(ball.GetComponent<SpriteRenderer>().color.r, 0, 1);
 
         Animator theBall = Part<Animator>("TheBall");
         theBall.gameObject.AddComponent<Collider2D>();
