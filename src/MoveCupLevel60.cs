@@ -50,9 +50,8 @@ public class MoveCupLevel60 : MonoBehaviour
             return;
         } else if (switchNumber == step + 1)
         {
-            SpriteRenderer thespriteRenderer = cup.GetComponent<SpriteRenderer>();
             // The colour for step n is colors[n], before the increment.
-            thespriteRenderer.color = colors[step];
+            cup.GetComponent<SpriteRenderer>().color = colors[step];
 
             // Turning the cup off and on again restarts it.
             cup.SetActive(false);

@@ -54,9 +54,8 @@ public class MoveCupLevel65 : MonoBehaviour
         else if (switchNumber == step + 1)
         {
             Debug.Log(switchNumber + " " + step + " " + colors.Length + " " + colors[step]);
-            SpriteRenderer thespriteRenderer = cup.GetComponent<SpriteRenderer>();
             // The colour index is the step value before the increment.
-            thespriteRenderer.color = colors[step];
+            cup.GetComponent<SpriteRenderer>().color = colors[step];
 
             cup.SetActive(false);
 
