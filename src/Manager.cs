@@ -122,7 +122,7 @@ public class Manager : MonoBehaviour
         PlayerPrefs.SetInt("Level" + currentLevel, 1);
 
         // After the last level, the game returns to scene 1.
-        if ((SceneManager.GetActiveScene().buildIndex - 1) >= NUM_LEVELS)
+        if (currentLevel >= NUM_LEVELS)
         {
             nextScene = 1;
         } else if (currentLevel < 20 || (currentLevel % 5) != 0 || !AdsController.adsEnabled)
@@ -134,7 +134,7 @@ public class Manager : MonoBehaviour
                 PlayerPrefs.SetInt("LevelsOpen", SceneManager.GetActiveScene().buildIndex);
             }
             nextScene = SceneManager.GetActiveScene().buildIndex + 1;
-        } else if((SceneManager.GetActiveScene().buildIndex - 1) >= NUM_LEVELS)
+        } else if(currentLevel >= NUM_LEVELS)
         {
             nextScene = 1;
         }
@@ -146,7 +146,7 @@ public class Manager : MonoBehaviour
 
             // Levels 20, 25, 30 and so on, with ads enabled, do not open the next level; play goes
             // on only if it was opened before.
-            long levelsOpen = PlayerPrefs.GetInt("LevelsOpen");
+            int levelsOpen = PlayerPrefs.GetInt("LevelsOpen");
            
             if (levelsOpen > currentLevel)
             {
@@ -160,7 +160,7 @@ public class Manager : MonoBehaviour
             if(lasttimestampStr == string.Empty)
             {
                 // if not found in the memory, save it with the current time plus the wait time
-                PlayerPrefs.SetString("last_play_timestamp", string.Empty + (System.DateTime.Now.Ticks / System.TimeSpan.TicksPerSecond + WAIT_TIME));
+                PlayerPrefs.SetString("last_play_timestamp", (System.DateTime.Now.Ticks / System.TimeSpan.TicksPerSecond + WAIT_TIME).ToString());
             }
            
         }
