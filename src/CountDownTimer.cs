@@ -88,8 +88,8 @@ public class CountDownTimer : MonoBehaviour
         int minutes = (int)(time + 1) / 60;
         int secs = (int)(time + 1) % 60;
 
-        string textMin = (minutes < 10) ? "0" + minutes : string.Empty + minutes;
-        string textSecs = (secs < 10) ? "0" + secs : string.Empty + secs;
+        string textMin = (minutes < 10) ? "0" + minutes : minutes.ToString();
+        string textSecs = (secs < 10) ? "0" + secs : secs.ToString();
 
         gameObject.GetComponentInChildren<Text>().text = textMin + ":" + textSecs;
     }
