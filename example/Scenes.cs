@@ -80,7 +80,7 @@ public static class Scenes
         GameObject colorPanel = new GameObject("ColorPanel");
         manager.ColorPencil.AddComponent<ColorChange>().panel = colorPanel;
         GameObject red = Child(colorPanel, "Red");
-        red.AddComponent<Image>().color = new Color(1, 0, 0);
+        red.AddComponent<Image>().color = Color.red;
         red.AddComponent<ColorChange>().panel = colorPanel;
         colorPanel.SetActive(false);
 

@@ -34,7 +34,7 @@ public class ChangeGravity : MonoBehaviour
     IEnumerator goDown()
     {
         gameObject.GetComponent<Rigidbody2D>().gravityScale = 1;
-        gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 0, 0);
+        gameObject.GetComponent<SpriteRenderer>().color = Color.red;
         yield return new WaitForSeconds(4);
         StartCoroutine(goUp());
 

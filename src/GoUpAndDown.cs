@@ -11,7 +11,7 @@ public class GoUpAndDown : MonoBehaviour
     public bool goingUp;
     public float speed;
 
-    Vector3 top = new Vector3(0, 1, 0);
+    Vector3 top = Vector3.up;
 
     // Update is called once per frame
     void Update()

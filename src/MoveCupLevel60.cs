@@ -85,7 +85,7 @@ public class MoveCupLevel60 : MonoBehaviour
         } else
         {
             // Hitting a switch out of order greys the cup.
-            cup.GetComponent<SpriteRenderer>().color = new Color(0.5f, 0.5f, 0.5f);
+            cup.GetComponent<SpriteRenderer>().color = Color.grey;
 
         }
         

@@ -83,7 +83,7 @@ public class MoveCupLevel65 : MonoBehaviour
         else
         {
             // Hitting a switch out of order greys the cup.
-            cup.GetComponent<SpriteRenderer>().color = new Color(0.5f, 0.5f, 0.5f);
+            cup.GetComponent<SpriteRenderer>().color = Color.grey;
 
         }
 

@@ -169,9 +169,9 @@ public class PartsTests : GameTest
         Assert.Equal(Color.white, cup.color);
         first.OnTriggerEnter2D(Ball());
         third.OnTriggerEnter2D(Ball());
-        Assert.Equal(new Color(0.5f, 0.5f, 0.5f), cup.color);
+        Assert.Equal(Color.grey, cup.color);
         first.OnTriggerEnter2D(Ball());
-        Assert.Equal(new Color(0.5f, 0.5f, 0.5f), cup.color);
+        Assert.Equal(Color.grey, cup.color);
         Assert.Equal(1, MoveCupLevel60.step);
     }
 

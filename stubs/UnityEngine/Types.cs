@@ -35,6 +35,8 @@ namespace UnityEngine
 
         public static Vector3 right => new Vector3(1, 0, 0);
 
+        public static Vector3 up => new Vector3(0, 1, 0);
+
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
@@ -95,6 +97,10 @@ namespace UnityEngine
         }
 
         public static Color white => new Color(1, 1, 1);
+
+        public static Color red => new Color(1, 0, 0);
+
+        public static Color grey => new Color(0.5f, 0.5f, 0.5f);
 
         public override string ToString()
         {
