@@ -1,4 +1,4 @@
-// Tests of the jobs that run through whole scenes: drawing, pencil colour, finishing a level, level
+// Tests that run through whole scenes: drawing, pencil colour, finishing a level, level
 // select, moving between scenes, countdown, ads, texts and music.
 using System.Globalization;
 using UnityEngine;

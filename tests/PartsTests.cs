@@ -1,4 +1,4 @@
-// Tests of the jobs of single levels' parts: moving parts, gravity, the level 104 code lock, the
+// Tests of single levels' parts: moving parts, gravity, the level 104 code lock, the
 // level 60 and 65 cups, and the level 81 lasers and light.
 using UnityEngine;
 using Xunit;
